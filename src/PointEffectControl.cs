@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Freezes the point effect's animation while paused and resumes it otherwise. Checked every frame.
+/// </summary>
+public class PointEffectControl : MonoBehaviour {
+	
+	PackedSprite ps;
+
+	// Use this for initialization
+	void Start () {
+		ps = GetComponent<PackedSprite>();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		if(GameInfo.gameState == GameInfo.GameStates.pause)
+			ps.PauseAnim();
+		else
+			ps.UnpauseAnim();
+	}
+}
