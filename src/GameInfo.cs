@@ -92,6 +92,20 @@ public class GameInfo : MonoBehaviour
 	public static GameStates gameState = GameStates.none;
 
 	/// <summary>
+	/// Screen types, the values of screenType and the indexes of the per-screen layouts.
+	/// </summary>
+	public const int UIPad = 0, UIIPad = 1, UIIPhone5 = 2, UIIPhone4 = 3, ADPad = 4, ADIPad = 5, ADIPhone5 = 6, ADIPhone4 = 7;
+	/// <summary>
+	/// The classic gameMode.
+	/// </summary>
+	public const int MODE_MAIN = 0;
+	/// <summary>
+	/// MenuController.ChangeMenu index of the pack picker.
+	/// </summary>
+	public const int SELECT_PACK = 2;
+	public static bool quitEscape = false;
+
+	/// <summary>
 	/// GameUIController.LifeControl can show at most 4 icons, so only values 0 to 4 change the
 	/// display.
 	/// </summary>

@@ -58,6 +58,14 @@ public class PauseController : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// Lets the overlay act on a press again.
+	/// </summary>
+	public void Waiting()
+	{
+		justOne = true;
+	}
+	
 	void BackTo(int idx)
 	{	
 		// justOne lets the overlay act on only one press. Every branch destroys it afterwards.
