@@ -1,7 +1,9 @@
 // The start's input: a player's commands, one a line, turned into frames, pointer and key input
 // and the contacts a physics engine would report. It calls no game method itself.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using System.Linq;
 using UnityEngine;
 
@@ -14,11 +16,22 @@ public class Player
 	{
 		Runtime.Reset();
 		GameCenterManager.Reset();
-		typeof(GameInfo).TypeInitializer.Invoke(null, null);
+		ResetStatics();
 		if (seed.HasValue) UnityEngine.Random.seed = seed.Value;
 		PlayerPrefs.Load(prefsFile);
 		Scene.Build(width, height);
 		Runtime.Begin();
+	}
+
+	static Dictionary<FieldInfo, object> fresh;
+	/// <summary>The scripts' static fields as a new process has them, so each run starts anew.</summary>
+	static void ResetStatics()
+	{
+		if (fresh == null)
+			fresh = typeof(GameInfo).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+		else
+			foreach (var pair in fresh) pair.Key.SetValue(null, pair.Value);
 	}
 
 	public bool Quit { get { return Runtime.quit; } }
@@ -73,7 +86,7 @@ public class Player
 		Frames(1);
 	}
 
-	/// <summary>Prints the live, active objects with the texts they show: every top object, and
+	/// <summary>Prints the live, active objects with the texts they show and where they are (x, z): every top object, and
 	/// the parts under it that show a text or can be touched (children indented).</summary>
 	public void Show()
 	{
@@ -85,7 +98,9 @@ public class Player
 			GUIText gt = g.GetComponent<GUIText>();
 			string text = tm != null ? tm.text : gt != null ? gt.text : null;
 			if (depth > 0 && text == null && g.collider == null) continue;
-			Runtime.Print(new string(' ', 2 * depth) + g.name + (text != null ? " \"" + text + "\"" : ""));
+			Vector3 at = g.transform.position;
+			Runtime.Print(new string(' ', 2 * depth) + g.name + (text != null ? " \"" + text + "\"" : "")
+				+ string.Format(inv, " at ({0:0.0}, {1:0.0})", at.x, at.z));
 		}
 	}
 

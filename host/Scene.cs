@@ -217,8 +217,8 @@ public static class Scene
 		GarbageControl gc = g.AddComponent<GarbageControl>();
 		gc._trashes = kind;
 		gc.effectPosition = Obj("EffectPosition", g).transform;
-		gc._effect = Prefab(Obj(name + "Trail"));
-		gc._effect1 = Prefab(Obj(name + "Trail1"));
+		gc._effect = Prefab(Obj(name + "Trail", null, 0, 0, 0, "garbage"));
+		gc._effect1 = Prefab(Obj(name + "Trail1", null, 0, 0, 0, "garbage"));
 		gc._spark = spark;
 		return g;
 	}
@@ -261,8 +261,8 @@ public static class Scene
 		ball.transform.localScale = new Vector3(20, 20, 20);
 		ball.AddComponent<Rigidbody>();
 		Ball b = ball.AddComponent<Ball>();
-		b.fire = Prefab(Obj("Fire"));
-		b.fireSmall = Prefab(Obj("FireSmall"));
+		b.fire = Prefab(Obj("Fire", null, 0, 0, 0, "bgobj"));
+		b.fireSmall = Prefab(Obj("FireSmall", null, 0, 0, 0, "bgobj"));
 		b.bubble = Prefab(Obj("BallBubble"));
 		b.bubble.AddComponent<BubbleControl>();
 		ge.ballPrefab = Prefab(ball);
@@ -372,7 +372,7 @@ public static class Scene
 		part.AddComponent<Rigidbody>();
 		PartControl pc = part.AddComponent<PartControl>();
 		pc.effectPosition = part.transform;
-		pc._effect = Prefab(Obj("PartTrail"));
+		pc._effect = Prefab(Obj("PartTrail", null, 0, 0, 0, "garbage"));
 		pc._spark = spark;
 		bc._part = Prefab(part);
 		GameObject can = Garbage("TrashCan", GarbageControl.Trashes.TrashCan, 10, spark);
@@ -405,7 +405,8 @@ public static class Scene
 	}
 
 	/// <summary>The 45 levels, generated from a short table: position in the pack picks the
-	/// obstacle, the level number picks the block kinds and what the two spawner blocks drop.</summary>
+	/// obstacle, the level number picks the block kinds and what the spawner blocks drop (two items
+	/// and two garbage kinds a level, in turn, so levels 1 to 6 hold every kind).</summary>
 	static void Levels(GameEngine ge)
 	{
 		GameObject smoke = Effect("Smoke");
@@ -430,10 +431,12 @@ public static class Scene
 			};
 			int count = 3 + n % 3;
 			for (int j = 0; j < count; j++) block("Block" + (j + 1), 1 + (n - 1 + j) % 5, -6 + 4 * j, 0);
-			block("ItemBlock_" + items[(n - 1) % items.Length], 1, -4, -3)
-				.AddComponent<ItemCreate>()._item = (ItemCreate.Item)((n - 1) % items.Length);
-			block("GarbageBlock_" + garbage[(n - 1) % garbage.Length], 1, 4, -3)
-				.AddComponent<GarbageCreate>()._garbage = (GarbageCreate.GarbageItem)((n - 1) % garbage.Length);
+			for (int k = 0; k < 2; k++)
+			{
+				int item = (2 * (n - 1) + k) % items.Length, trash = (2 * (n - 1) + k) % garbage.Length;
+				block("ItemBlock_" + items[item], 1, -6 + 4 * k, -3).AddComponent<ItemCreate>()._item = (ItemCreate.Item)item;
+				block("GarbageBlock_" + garbage[trash], 1, 2 + 4 * k, -3).AddComponent<GarbageCreate>()._garbage = (GarbageCreate.GarbageItem)trash;
+			}
 			ge.level[n - 1] = Prefab(level);
 
 			GameObject fixedPart = Obj("Blocks" + n);

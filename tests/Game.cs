@@ -16,8 +16,7 @@ public sealed class Game : IDisposable
 	/// <summary>A new run; with a prefs file of an earlier run it continues that saved game.</summary>
 	public Game(string prefs = null, int seed = 1)
 	{
-		Prefs = prefs ?? Path.GetTempFileName();
-		if (prefs == null) File.Delete(Prefs);
+		Prefs = prefs ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
 		Runtime.Out = output;
 		P = new Player(480, 800, Prefs, seed);
 	}
@@ -36,6 +35,7 @@ public sealed class Game : IDisposable
 		return s;
 	}
 
+	public static GameObject Get(string name) { return GameObject.Find(name); }
 	public static bool Live(string name) { return GameObject.Find(name) != null; }
 	public static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
 
@@ -45,6 +45,20 @@ public sealed class Game : IDisposable
 	/// <summary>Level 1 of the mode, its help overlay closed, the ball not yet launched.</summary>
 	public Game Level1(string mode = "ClassicMode") { return Grid(mode).Do("tap 0.1 0.8", "wait 0.5", "tap 0.7 0.03"); }
 	public Game Launch() { return Do("tap 0.25 0.2", "wait 0.2"); }
+
+	/// <summary>The ball hits every breakable block of the level as often as it takes.</summary>
+	public Game Clear()
+	{
+		foreach (Transform block in GameObject.FindWithTag("Level").transform)
+		{
+			int hits = block.GetComponent<BlockControl>().deadCount;
+			for (int i = 0; i < hits; i++) Do("hit Ball(Clone) " + block.name);
+		}
+		return this;
+	}
+
+	/// <summary>Clears the level, waits for the complete screen's count and taps "next level".</summary>
+	public Game Next() { return Clear().Do("wait 6", "tap 0.7 0.3", "wait 1", "tap 0.7 0.03"); }
 
 	public void Dispose()
 	{
