@@ -71,21 +71,214 @@ public class PlayTests
 		}
 	}
 
+	static int Links() { return GameObject.FindGameObjectsWithTag("string").Length; }
+
 	[Fact]
-	public void RopeItems_LongerShorterGunAndTorpedo()
+	public void RopeItems_GunLongerShorterAndTorpedo()
 	{
 		using (Game g = new Game())
 		{
-			g.Level1().Launch().Next().Launch().Next().Launch();
-			Assert.Equal(3, GameInfo.playLevel);
-			int links = GameObject.FindGameObjectsWithTag("string").Length;
+			g.Level1().Launch().Next().Launch();
+			g.Do("hit Ball(Clone) ItemBlock_Gun", "hit Gun(Clone) Conn_3", "wait 0.4");
+			Assert.True(Game.Live("Bullet(Clone)"));
+			g.Do("wait 6");
+			Assert.False(Game.Live("Bullet(Clone)"));
+			g.Next().Launch();
+			int links = Links();
 			g.Do("hit Ball(Clone) ItemBlock_Longer", "hit Longer(Clone) Conn_3");
-			Assert.Equal(links + 7, GameObject.FindGameObjectsWithTag("string").Length);
+			Assert.Equal(links + 7, Links());
 			g.Next().Launch().Next().Launch();
-			Assert.Equal(5, GameInfo.playLevel);
-			links = GameObject.FindGameObjectsWithTag("string").Length;
+			links = Links();
 			g.Do("hit Ball(Clone) ItemBlock_Shorter", "hit Shorter(Clone) Conn_3", "wait 0.1");
-			Assert.Equal(links - 7, GameObject.FindGameObjectsWithTag("string").Length);
+			Assert.Equal(links - 7, Links());
+			g.Next().Launch();
+			Assert.Equal(6, GameInfo.playLevel);
+			g.Do("hit Ball(Clone) ItemBlock_Torpedo", "hit Torpedo(Clone) Conn_3", "wait 0.1");
+			Assert.True(Game.Live("BulletTorpedo(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void LifeAndBallItems_HeartManyBallAndProtectLine()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1().Launch().Next().Launch();
+			int life = GameInfo.life;
+			g.Do("hit Ball(Clone) ItemBlock_Heart", "hit Heart(Clone) Conn_3");
+			Assert.Equal(life + 1, GameInfo.life);
+			g.Next().Launch();
+			g.Do("hit Ball(Clone) ItemBlock_ManyBall", "hit ManyBall(Clone) Conn_3");
+			Assert.Equal(3, GameObject.FindGameObjectsWithTag("ball").Length);
+			Assert.Equal(3, GameInfo.ballCount);
+			g.Next().Launch();
+			g.Do("hit Ball(Clone) ItemBlock_ProtectLine", "hit ProtectLine(Clone) Conn_3", "wait 0.5");
+			Assert.True(Game.Live("ProtectLine(Clone)"));
+			g.Do("hit Ball(Clone) WallBottom");
+			Assert.True(Game.Live("Ball(Clone)"));
+			g.Do("wait 7");
+			Assert.False(Game.Live("ProtectLine(Clone)"));
+			g.Do("hit Ball(Clone) WallBottom");
+			Assert.False(Game.Live("Ball(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void GarbageAndObstacles_CutTheRopeBreakAndThrow()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1().Launch();
+			int links = Links();
+			g.Do("hit Ball(Clone) GarbageBlock_Tire", "hit Tire(Clone) Conn_4", "wait 0.1");
+			Assert.Equal(links - 7, Links());
+			Assert.False(Game.Live("Tire(Clone)"));
+			g.Next().Launch();
+			g.Do("hit Ball(Clone) ItemBlock_Gun", "hit Gun(Clone) Conn_3", "hit Ball(Clone) GarbageBlock_TV", "wait 0.4");
+			for (int i = 0; i < 4; i++) g.Do("hit Bullet(Clone) TV(Clone)");
+			Assert.True(Game.Live("TV(Clone)"));
+			g.Do("hit Bullet(Clone) TV(Clone)");
+			Assert.False(Game.Live("TV(Clone)"));
+			g.Do("hit Ball(Clone) Clam");
+			Assert.False(Game.Live("Ball(Clone)"));
+			g.Do("wait 0.6");
+			Assert.True(Game.Live("Ball(Clone)"));
+			g.Next().Launch();
+			g.Do("hit Ball(Clone) GarbageBlock_Bicycle", "wait 0.3", "hit Ball(Clone) Bicycle(Clone)");
+			Assert.True(Game.Live("BicyclePart(Clone)"));
+			links = Links();
+			g.Do("hit Sting Conn_5", "wait 0.1");
+			Assert.Equal(links - 7, Links());
+			g.Next().Launch();
+			g.Do("hit Ball(Clone) GarbageBlock_TrashCan", "wait 0.3", "hit Ball(Clone) TrashCan(Clone)");
+			Assert.True(Game.Live("SmallTrash(Clone)"));
+			links = Links();
+			g.Do("hit Sword Conn_5", "wait 0.1");
+			Assert.Equal(links - 7, Links());
+			g.Next().Launch();
+			int life = GameInfo.life;
+			g.Do("hit Windmill Conn_2", "wait 0.3", "hit Sword Conn_2", "wait 1.1", "hit Windmill Conn_2", "wait 1.5");
+			Assert.Equal(life - 1, GameInfo.life);
+			Assert.True(Game.Live("TapToPlay(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void LoseBalls_SavesTheResumePointThenGameOverTryAgainAndMainMenu()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1().Launch().Do("hit Ball(Clone) Block1", "hit Ball(Clone) WallBottom", "wait 0.1");
+			Assert.Equal(1, GameInfo.life);
+			Assert.Equal("JANE DOE|0|100|1|1|1|1", PlayerPrefs.GetString("GameData"));
+			Assert.True(Game.Live("TapToPlay(Clone)"));
+			g.Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1");
+			Assert.Equal(GameInfo.GameStates.finish, GameInfo.gameState);
+			Assert.Equal("1", Game.Get("OverLevel").guiText.text);
+			Assert.Equal("100", Game.Get("OverScore").guiText.text);
+			g.Do("tap 0.7 0.3", "wait 1");
+			Assert.True(Game.Live("Level1(Clone)"));
+			Assert.Equal(2, GameInfo.life);
+			g.Do("tap 0.7 0.03").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1", "tap 0.25 0.3", "wait 1");
+			Assert.True(Game.Live("MainMenu(Clone)"));
+			Assert.False(Game.Live("GameOver(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void FinishLevel_StarsBonusUnlockAndSavedRecordThenNextAndMainMenu()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1().Launch().Clear().Do("wait 1.1");
+			Assert.True(Game.Live("LevelCompleted(Clone)"));
+			Assert.Equal(3, GameInfo.star);
+			Assert.Equal(2, GameInfo.maxLevel);
+			g.Do("wait 5");
+			Assert.Equal("0 = 0", Game.Text("LeftLife"));
+			Assert.Equal("5400", Game.Text("CompleteScore"));
+			Assert.StartsWith("1/5400/3/", PlayerPrefs.GetString("PackInfo1"));
+			Assert.Equal("5400_3/0_0/0_0/0_0/0_0/", PlayerPrefs.GetString("PackageData"));
+			g.Do("tap 0.7 0.3", "wait 1");
+			Assert.True(Game.Live("Level2(Clone)"));
+			g.Do("tap 0.7 0.03").Launch().Clear().Do("wait 6", "tap 0.1 0.1", "wait 1");
+			Assert.True(Game.Live("MainMenu(Clone)"));
+			Assert.False(Game.Live("LevelCompleted(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void Pause_StopsTimeResumesAndLeavesForTheMenuOrTheGrid()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1().Launch().Do("tap 0.88 0.97");
+			Assert.True(Game.Live("Pause(Clone)"));
+			Assert.Equal(0, Time.timeScale);
+			Vector3 at = At("Ball(Clone)");
+			g.Do("wait 1");
+			Assert.Equal(at, At("Ball(Clone)"));
+			g.Do("tap 0.8 0.05");
+			Assert.Equal(1, Time.timeScale);
+			Assert.Equal(GameInfo.GameStates.play, GameInfo.gameState);
+			g.Do("key F");
+			Assert.Equal(0, AudioListener.volume);
+			g.Do("key Escape", "tap 0.5 0.05", "wait 0.2");
+			Assert.True(Game.Live("SelectInsideLevel(Clone)"));
+			Assert.False(Game.Live("Level1(Clone)"));
+			g.Do("tap 0.1 0.8", "wait 0.5", "tap 0.7 0.03", "key Escape", "tap 0.15 0.05", "wait 0.5");
+			Assert.True(Game.Live("MainMenu(Clone)"));
+			Assert.False(Game.Live("Rope(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void HelpOverlay_TickedIsNotShownAgain()
+	{
+		using (Game g = new Game())
+		{
+			g.Grid().Do("tap 0.1 0.8", "wait 0.5", "tap 0.05 0.05");
+			Assert.True(Game.Live("Check(Clone)"));
+			g.Do("tap 0.7 0.03");
+			Assert.False(Game.Live("ShowHelp(Clone)"));
+			g.Launch().Next();
+			Assert.True(Game.Live("Level2(Clone)"));
+			Assert.False(Game.Live("ShowHelp(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void ALaterRun_ContinuesTheSavedGame()
+	{
+		string prefs;
+		using (Game g = new Game())
+		{
+			g.Level1().Launch().Clear().Do("wait 6");
+			prefs = g.Prefs;
+		}
+		using (Game g = new Game(prefs))
+		{
+			g.Grid();
+			Assert.Equal(2, GameObject.FindGameObjectsWithTag("selectLevel").Count(o => o.name.StartsWith("Open")));
+			Assert.True(Game.Get("Open1(Clone)").transform.GetChild(2).gameObject.active);
+			g.Do("tap 0.1 0.05", "wait 0.5", "tap 0.1 0.05", "wait 1", "tap B_Continue", "wait 1");
+			Assert.True(Game.Live("Level2(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void FreeMode_KeepsItsOwnLivesScoreAndSaveWithoutSideWalls()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1("FreeMode").Launch();
+			Assert.False(Game.Live("WallLeft"));
+			Assert.True(Game.Live("WallBottom"));
+			g.Do("hit Ball(Clone) Block1", "hit Ball(Clone) WallBottom", "wait 0.1");
+			Assert.Equal(100, GameInfo.scoreFree);
+			Assert.Equal(1, GameInfo.lifeFree);
+			Assert.Equal("JANE DOE|0|100|1|1|1|1", PlayerPrefs.GetString("FreeGameData"));
+			Assert.False(PlayerPrefs.HasKey("GameData"));
 		}
 	}
 }
