@@ -124,6 +124,13 @@ public class Player
 					else if (Locate(a[1], out x, out y)) Tap(x, y);
 					else Runtime.Print("host: no live collider " + a[1]);
 					break;
+				case "send":
+					GameObject target = GameObject.Find(a[1]);
+					int n;
+					if (target == null) Runtime.Print("host: no live object " + a[1]);
+					else target.SendMessage(a[2], a.Length > 3 && int.TryParse(a[3], out n) ? (object)n : a.Length > 3 ? a[3] : null);
+					Frames(1);
+					break;
 				case "hit":
 					GameObject g1 = GameObject.Find(a[1]), g2 = GameObject.Find(a[2]);
 					if (!Runtime.Contact(g1, g2)) Runtime.Print("host: no contact between " + a[1] + " and " + a[2]);

@@ -230,7 +230,7 @@ public static class Scene
 		ge.blockExplode = Effect("BlockExplode");
 
 		GameObject rope = Obj("Rope");
-		const int links = 30;
+		const int links = 26;
 		GameObject[] conn = new GameObject[links];
 		for (int i = 0; i < links; i++)
 		{
@@ -267,7 +267,7 @@ public static class Scene
 		b.bubble.AddComponent<BubbleControl>();
 		ge.ballPrefab = Prefab(ball);
 
-		GameObject tap = Obj("TapToPlay");
+		GameObject tap = Obj("TapToPlay", null, 0, 0, 0, "bgobj");
 		GameObject tapButton = Obj("TapToPlayButton", tap, 0, -18);
 		TapToPlay ttp = tapButton.AddComponent<TapToPlay>();
 		ttp.gt = Label("LevelText", tap, 0, -6);

@@ -39,7 +39,10 @@ public class CompleteControl : MonoBehaviour {
 		
 		touchLength = touchData.Length;
 		gui.GetComponent<TextMesh>().renderer.material.color = new Color(1, 0.871f, 0, 1);
-		gui.GetComponent<TextMesh>().text = GameInfo.score.ToString();
+		if(GameInfo.gameMode == 0)
+			gui.GetComponent<TextMesh>().text = GameInfo.score.ToString();
+		else
+			gui.GetComponent<TextMesh>().text = GameInfo.scoreFree.ToString();
 		
 		if(GameInfo.gameCenter){
 			_center.SetActiveRecursively(true);

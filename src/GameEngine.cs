@@ -235,6 +235,9 @@ public class GameEngine : MonoBehaviour
 	{
 		TapJoy = new AndroidJavaClass("com.solremex.cn.TapJoyPluginActivity");
 		
+		GameCenterManager.playerAuthenticated += PlayerAuthenticated;
+		GameCenterBinding.authenticateLocalPlayer();
+		
 		// isKeepPlay comes from the data loaded in Awake. 0 means start over at level 1. Anything
 		// else resumes the saved level, score and lives of the current mode.
 		if(GameInfo.isKeepPlay == 0)		/// 새로 하는 게임이면 게임 처음부터
@@ -280,17 +283,12 @@ public class GameEngine : MonoBehaviour
 		
 		_audio = this.GetComponent<AudioControl>();
 		
-		// maxLevel is kept at least 1 so "continue" in Ready never starts at level 0.
-		if(GameInfo.gameMode == 0)
-		{
-			if(GameInfo.maxLevel == 0)
-				GameInfo.maxLevel = 1;
-		}
-		else			// 유밭 버전 실행이면
-		{
-			if(GameInfo.maxLevelFree == 0)
-				GameInfo.maxLevelFree = 1;
-		}
+		// maxLevel is kept at least 1 in both modes so "continue" in Ready never starts at level 0
+		// and a mode never played before opens only its first tile.
+		if(GameInfo.maxLevel == 0)
+			GameInfo.maxLevel = 1;
+		if(GameInfo.maxLevelFree == 0)			// 유밭 버전
+			GameInfo.maxLevelFree = 1;
 		
 		
 		GameInfo.initLife = initLife;
@@ -541,10 +539,14 @@ public class GameEngine : MonoBehaviour
 	}
 			
 	/// <summary>
-	/// Empty body. Callers get no effect.
+	/// 0 shows the leaderboard, 1 the achievements.
 	/// </summary>
 	public void GoGameCenter(int idx)
 	{
+		if(idx == 0)
+			GameCenterBinding.showLeaderboardWithTimeScope(GameCenterLeaderboardTimeScope.AllTime);
+		else if(idx == 1)
+			GameCenterBinding.showAchievements();
 	}
 	
 	

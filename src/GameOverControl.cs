@@ -10,11 +10,16 @@ public class GameOverControl : MonoBehaviour {
 	/// </summary>
 	void Start () 
 	{
-		level.GetComponent<GUIText>().text = GameInfo.playLevel.ToString();
+		if(GameInfo.gameMode == 0)
+			level.GetComponent<GUIText>().text = GameInfo.playLevel.ToString();
+		else
+			level.GetComponent<GUIText>().text = GameInfo.playLevelFree.ToString();
 		level.GetComponent<GUIText>().material.color = new Color(1.0f, 0.871f, 0.0f, 1.0f);
 
-		// Shows currentPoint, which is the normal-mode field, whatever the game mode.
-		score.GetComponent<GUIText>().text = GameInfo.currentPoint.ToString();
+		if(GameInfo.gameMode == 0)
+			score.GetComponent<GUIText>().text = GameInfo.currentPoint.ToString();
+		else
+			score.GetComponent<GUIText>().text = GameInfo.currentPointFree.ToString();
 		score.GetComponent<GUIText>().material.color = new Color(1.0f, 0.871f, 0.0f, 1.0f);
 	}
 }

@@ -101,7 +101,7 @@ public class GameUIController : MonoBehaviour {
 			
 			Instantiate(pause);
 		}
-		else 
+		else if(gubun != 0)
 		{
 			if(!GameInfo.isPause)
 			{

@@ -76,8 +76,9 @@ public class MainMenuHandler : MonoBehaviour {
 		
 		myray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(myray, out myhit, 50)){
-			// checkOne allows one press at a time; it is restored here for unknown colliders and
-			// otherwise by MakeCanClick.
+			// checkOne allows one press at a time; it is restored here for unknown colliders, by
+			// TouchedButton for a refused press or the Game Center button, and otherwise by
+			// MakeCanClick.
 			if(Input.GetMouseButtonDown (0) && checkOne){//마우스 왼쪽 버튼이 클릭되면
 			checkOne = false;
 				if(myhit.collider.name == "B_Continue"){
@@ -120,8 +121,11 @@ public class MainMenuHandler : MonoBehaviour {
 				
 				case "gamecenter":
 					TouchedGameCenter();
+					checkOne = true;
 				break;
 			}
+		}else{
+			checkOne = true;
 		}
 	}
 	

@@ -59,6 +59,7 @@ public class MustBuy : MonoBehaviour
 			
 			if(px > 0 && px < 1 && py > 0 && py < 1)
 			{
+				TouchedButton();
 			}
 		}
 	}

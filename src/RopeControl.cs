@@ -507,9 +507,7 @@ public class RopeControl : MonoBehaviour {
 						tmp = tmp + 0.5f;
 					}
 										
-					// In this branch z is set from tmp alone, not offset from the head's z as in
-					// line 381.
-					obj[i].transform.position = new Vector3(obj[0].transform.position.x, 0f, tmp);
+					obj[i].transform.position = new Vector3(obj[0].transform.position.x, 0f, obj[0].transform.position.z - tmp);
 					pos[i] = obj[i].transform.position;
 					savePos[i] = pos[i];
 				}
@@ -691,8 +689,7 @@ public class RopeControl : MonoBehaviour {
 				for(int i= _index;i < obj.Length; i++){
 					if(obj[i].GetComponent<SphereCollider>() == null){
 						obj[i].AddComponent<SphereCollider>();	
-						// In this branch the links stay inactive although they get colliders.
-						obj[i].SetActiveRecursively(false);
+						obj[i].SetActiveRecursively(true);
 						obj[i].collider.material = _physics;
 					}
 					obj[i].GetComponent<SphereCollider>().radius = 0.8f;

@@ -415,6 +415,7 @@ public class SwipeControl : MonoBehaviour {
         _audio.MenuClick();
 
         GameInfo.clickGameCenter = false;
+        GameInfo.packNum = currentValue + 1;
 
         if (GameInfo.test)
         {

@@ -72,6 +72,9 @@ namespace UnityEngine
 			foreach (Transform c in transform.children.ToArray()) c.gameObject.SetActiveRecursively(state);
 		}
 
+		/// <summary>Calls the method on every script of the object, as a native plug-in's UnitySendMessage does.</summary>
+		public void SendMessage(string methodName, object value) { Runtime.Send(this, methodName, value); }
+
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type t)
 		{

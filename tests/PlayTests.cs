@@ -84,11 +84,10 @@ public class PlayTests
 			g.Do("wait 6");
 			Assert.False(Game.Live("Bullet(Clone)"));
 			g.Next().Launch();
-			int links = Links();
 			g.Do("hit Ball(Clone) ItemBlock_Longer", "hit Longer(Clone) Conn_3");
-			Assert.Equal(links + 7, Links());
+			Assert.Equal(26, Links());
 			g.Next().Launch().Next().Launch();
-			links = Links();
+			int links = Links();
 			g.Do("hit Ball(Clone) ItemBlock_Shorter", "hit Shorter(Clone) Conn_3", "wait 0.1");
 			Assert.Equal(links - 7, Links());
 			g.Next().Launch();
@@ -199,6 +198,9 @@ public class PlayTests
 			Assert.Equal("5400", Game.Text("CompleteScore"));
 			Assert.StartsWith("1/5400/3/", PlayerPrefs.GetString("PackInfo1"));
 			Assert.Equal("5400_3/0_0/0_0/0_0/0_0/", PlayerPrefs.GetString("PackageData"));
+			string log = g.Log();
+			Assert.Contains("GameCenter: reportScore 5400 HDPackScore1", log);
+			Assert.Contains("GameCenter: reportAchievement BronzePack1 20", log);
 			g.Do("tap 0.7 0.3", "wait 1");
 			Assert.True(Game.Live("Level2(Clone)"));
 			g.Do("tap 0.7 0.03").Launch().Clear().Do("wait 6", "tap 0.1 0.1", "wait 1");

@@ -1,0 +1,132 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>One test for each gap or slip mended in the scripts.</summary>
+public class MendTests
+{
+	static int Open() { return GameObject.FindGameObjectsWithTag("selectLevel").Count(o => o.name.StartsWith("Open")); }
+
+	[Fact]
+	public void PackPicker_TheSwipedPackOpensAndALockedOneStaysClosed()
+	{
+		using (Game g = new Game())
+		{
+			g.Menu().Do("tap B_Play", "wait 1", "tap ClassicMode", "wait 1", "drag 0.8 0.5 0.2 0.5", "tap 0.5 0.5", "wait 0.5");
+			Assert.True(Game.Live("SelectLevel(Clone)"));
+			Assert.False(Game.Live("SelectInsideLevel(Clone)"));
+			g.Do("key Escape", "wait 1").Grid().Do("tap 0.1 0.8", "wait 0.5", "tap 0.05 0.05", "tap 0.7 0.03").Launch();
+			for (int i = 0; i < 9; i++) g.Next().Launch();
+			g.Do("key Escape", "tap 0.5 0.05", "wait 0.5", "tap 0.1 0.05", "wait 1.5", "drag 0.8 0.5 0.2 0.5", "tap 0.5 0.5", "wait 0.5");
+			Assert.Equal(2, GameInfo.packNum);
+			Assert.Equal("level 10", Game.Text("Open1(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void GameCenter_SignInShowsTheButtonAndThePickerShowsItsViewsThenCancels()
+	{
+		using (Game g = new Game())
+		{
+			g.Menu();
+			string log = g.Log();
+			Assert.Contains("GameCenter: local player signed in", log);
+			Assert.Contains("GameCenter: reportAchievement BronzePack1 0", log);
+			g.Do("tap GameCenter", "wait 0.1", "tap 0.5 0.48", "tap 0.5 0.37");
+			log = g.Log();
+			Assert.Contains("GameCenter: showLeaderboard AllTime", log);
+			Assert.Contains("GameCenter: showAchievements", log);
+			g.Do("tap B_Play", "wait 1");
+			Assert.False(Game.Live("GameMode(Clone)"));
+			g.Do("tap 0.8 0.7", "wait 0.1");
+			Assert.False(Game.Live("GCSelect(Clone)"));
+			g.Do("tap B_Play", "wait 1");
+			Assert.True(Game.Live("GameMode(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void MainMenu_AnswersAgainAfterAnEarlyRefusedPress()
+	{
+		using (Game g = new Game())
+		{
+			g.Do("wait 3.3", "tap B_Play", "wait 1");
+			Assert.False(Game.Live("GameMode(Clone)"));
+			g.Do("tap B_Play", "wait 1");
+			Assert.True(Game.Live("GameMode(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void PurchasePrompt_SlidesUpAndATapGivesTheMenuBack()
+	{
+		using (Game g = new Game())
+		{
+			g.Menu().Do("send MainMenu(Clone) StoreKitHandle 1", "wait 0.5");
+			Assert.True(Game.Live("StoreKit(Clone)"));
+			g.Do("tap 0.5 0.5", "wait 0.5");
+			Assert.False(Game.Live("StoreKit(Clone)"));
+			g.Do("tap B_Help", "wait 1");
+			Assert.True(Game.Live("Help(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void PausePress_WhileTheHelpOverlayIsShownLeavesTheSoundOn()
+	{
+		using (Game g = new Game())
+		{
+			g.Grid().Do("tap 0.1 0.8", "wait 0.5", "tap 0.88 0.97");
+			Assert.Equal(1, AudioListener.volume);
+			Assert.False(Game.Live("Pause(Clone)"));
+		}
+	}
+
+	[Fact]
+	public void FreeMode_GameOverAndCompleteScreensShowFreeValues()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1("FreeMode").Launch().Clear().Do("wait 1.1");
+			Assert.Equal("1400", Game.Text("CompleteScore"));
+			g.Do("wait 5", "tap 0.7 0.3", "wait 1", "tap 0.7 0.03").Launch();
+			g.Do("hit Ball(Clone) Block5", "hit Ball(Clone) WallBottom", "wait 0.1").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1");
+			Assert.Equal("2", Game.Get("OverLevel").guiText.text);
+			Assert.Equal("100", Game.Get("OverScore").guiText.text);
+		}
+	}
+
+	[Fact]
+	public void AModeNeverPlayed_OpensOnlyItsFirstTile()
+	{
+		using (Game g = new Game())
+		{
+			g.Grid("FreeMode");
+			Assert.Equal(1, Open());
+		}
+	}
+
+	[Fact]
+	public void Rope_AStraightLongMoveKeepsLinksHalfAUnitApartAndGrowingActivatesTheLastLinks()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1().Launch().Do("move 0.5 0.95", "wait 0.1");
+			Assert.Equal(0.5f, Vector3.Distance(Game.Get("Conn_1").transform.position, Game.Get("Conn_2").transform.position), 2);
+			g.Next().Launch().Next().Launch().Do("hit Ball(Clone) ItemBlock_Longer", "hit Longer(Clone) Conn_3");
+			Assert.True(Game.Live("Conn_26"));
+		}
+	}
+
+	[Fact]
+	public void MainMenuFromPause_BeforeTheLaunchLeavesNoTapToPlay()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1().Do("key Escape", "tap 0.15 0.05", "wait 0.5");
+			Assert.True(Game.Live("MainMenu(Clone)"));
+			Assert.False(Game.Live("TapToPlay(Clone)"));
+			g.Do("tap 0.25 0.2", "wait 0.2");
+		}
+	}
+}
