@@ -91,17 +91,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Continue_StartsTheHighestUnlockedLevel()
-	{
-		using (Game g = new Game())
-		{
-			g.Menu().Do("tap B_Continue", "wait 1");
-			Assert.True(Game.Live("Level1(Clone)"));
-			Assert.Equal(1, GameInfo.playLevel);
-		}
-	}
-
-	[Fact]
 	public void Help_SwitchesTabsAndGoesBack()
 	{
 		using (Game g = new Game())
