@@ -327,6 +327,7 @@ public static class Scene
 		gm.gubun = 1;
 		gm.pop = pop;
 		sc.congraturation = Prefab(Label("Congraturation", null, 0, -2, "new record").gameObject);
+		sc.congraturation.AddComponent<ChangeTextColor>();
 		ge.levelCompleted = Prefab(done);
 
 		GameObject basic = Obj("BasicLevel");
@@ -490,6 +491,7 @@ public static class Scene
 				break;
 			case 5:
 				Box(Obj("MovingRock", parent, 0, -8, 0, "BKind0", 11), 2, 1).AddComponent<BlockMoveControl>();
+				Box(Obj("LookBigger", parent, -6, -18), 4, 4, true).AddComponent<LookBiggerControl>();
 				break;
 			case 6:
 				GameObject school = Obj("Dolphins", parent, 0, -12);
