@@ -19,7 +19,6 @@ namespace UnityEngine
 		public Texture mainTexture;
 		internal Dictionary<string, object> props = new Dictionary<string, object>();
 		public void SetTexture(string prop, Texture tex) { props[prop] = tex; if (prop == "_MainTex") mainTexture = tex; }
-		public Texture GetTexture(string prop) { object t; return props.TryGetValue(prop, out t) ? t as Texture : null; }
 		public void SetColor(string prop, Color c) { props[prop] = c; if (prop == "_Color") color = c; }
 		internal Material Copy() { Material m = (Material)MemberwiseClone(); m.props = new Dictionary<string, object>(props); return m; }
 	}
@@ -45,8 +44,6 @@ namespace UnityEngine
 	public class GUITexture : Behaviour
 	{
 		public Rect pixelInset;
-		public Texture texture;
-		public Color color = Color.white;
 	}
 
 	public class ParticleEmitter : Component
@@ -86,20 +83,17 @@ namespace UnityEngine
 		}
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Impulse }
 
 	/// <summary>Moves by its velocity each fixed step; no gravity, no bounce.</summary>
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
 		public float mass = 1;
-		public bool isKinematic;
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			if (mode == ForceMode.Impulse) velocity += force / mass;
-			else if (mode == ForceMode.VelocityChange) velocity += force;
-			else if (mode == ForceMode.Acceleration) velocity += force * Time.fixedDeltaTime;
 			else velocity += force * Time.fixedDeltaTime / mass;
 		}
 	}
@@ -107,26 +101,20 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point;
-		public Vector3 normal;
 	}
 
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 		public ContactPoint[] contacts;
 		public Transform transform { get { return gameObject.transform; } }
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1;
-		public bool loop;
-		public bool isPlaying;
-		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 		public void PlayOneShot(AudioClip c) { }
 	}
 
@@ -145,9 +133,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	/// <summary>An orthographic camera looking straight down on the x-z plane.</summary>
@@ -195,8 +180,6 @@ namespace UnityEngine
 					if (d < 0 || d > distance || d >= best) continue;
 					best = d;
 					hit.collider = col;
-					hit.distance = d;
-					hit.point = new Vector3(ray.origin.x, c.y + h.y, ray.origin.z);
 				}
 			return hit.collider != null;
 		}
@@ -212,7 +195,7 @@ namespace UnityEngine
 		public static int frameCount;
 	}
 
-	public enum KeyCode { None, Escape, F, Space, Return }
+	public enum KeyCode { None, Escape, F }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{
@@ -228,7 +211,6 @@ namespace UnityEngine
 		internal static bool held, down, up;
 		internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
 		public static Touch[] touches { get { return new Touch[0]; } }
-		public static int touchCount { get { return 0; } }
 		public static bool GetMouseButton(int b) { return b == 0 && held; }
 		public static bool GetMouseButtonDown(int b) { return b == 0 && down; }
 		public static bool GetMouseButtonUp(int b) { return b == 0 && up; }
@@ -267,11 +249,9 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return data.ContainsKey(key); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int def) { string v; return data.TryGetValue(key, out v) && v.StartsWith("i:") ? int.Parse(v.Substring(2)) : def; }
-		public static float GetFloat(string key) { string v; return data.TryGetValue(key, out v) && v.StartsWith("f:") ? float.Parse(v.Substring(2), System.Globalization.CultureInfo.InvariantCulture) : 0; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string def) { string v; return data.TryGetValue(key, out v) && v.StartsWith("s:") ? v.Substring(2) : def; }
 		public static void SetInt(string key, int v) { Set(key, "i:" + v); }
-		public static void SetFloat(string key, float v) { Set(key, "f:" + v.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string v) { Set(key, "s:" + v); }
 		public static void DeleteKey(string key) { data.Remove(key); Save(); }
 		public static void DeleteAll() { data.Clear(); Save(); }
