@@ -97,6 +97,21 @@ public class MendTests
 	}
 
 	[Fact]
+	public void FreeMode_TheQuestionItemsLifeRuleReadsFreeLives()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1("FreeMode").Launch().Next().Launch().Next().Launch().Next().Launch();
+			g.Do("hit Ball(Clone) WallBottom", "wait 0.1").Launch();
+			Assert.Equal(1, GameInfo.lifeFree);
+			// With seed 1 the question box draws the life, which is kept below two lives.
+			g.Do("hit Ball(Clone) ItemBlock_Question", "hit Question(Clone) Conn_3", "wait 0.1");
+			Assert.Equal("life", Game.Text("RandomItem(Clone)"));
+			Assert.Equal(2, GameInfo.lifeFree);
+		}
+	}
+
+	[Fact]
 	public void AModeNeverPlayed_OpensOnlyItsFirstTile()
 	{
 		using (Game g = new Game())

@@ -260,6 +260,9 @@ public class PlayTests
 		}
 		using (Game g = new Game(prefs))
 		{
+			g.Do("wait 0.1");
+			Assert.Equal(5400, GameInfo.scorePack1);
+			Assert.Equal(3, GameInfo.starPack1);
 			g.Grid();
 			Assert.Equal(2, GameObject.FindGameObjectsWithTag("selectLevel").Count(o => o.name.StartsWith("Open")));
 			Assert.True(Game.Get("Open1(Clone)").transform.GetChild(2).gameObject.active);
