@@ -227,7 +227,6 @@ public static class Scene
 	{
 		GameObject spark = Effect("Spark");
 		ge.spark = spark;
-		ge.blockExplode = Effect("BlockExplode");
 
 		GameObject rope = Obj("Rope");
 		const int links = 26;
