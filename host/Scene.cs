@@ -76,6 +76,8 @@ public static class Scene
 	}
 	/// <summary>Lies in the x-z plane, so its local up is the world's +z, as the moving scripts expect.</summary>
 	static GameObject Flat(GameObject g) { g.transform.localEulerAngles = new Vector3(90, 0, 0); return g; }
+	/// <summary>Turned about the world's up, so its local x runs opposite to the world's, as the scripts that turn at their x limits expect.</summary>
+	static GameObject Turned(GameObject g) { g.transform.localEulerAngles = new Vector3(0, 180, 0); return g; }
 
 	static GameObject pop, gcSelect;
 
@@ -460,7 +462,7 @@ public static class Scene
 				zzz.AddComponent<ZZZControl>().zzz = new[] { Visual("Z1", zzz), Visual("Z2", zzz), Visual("Z3", zzz) };
 				if (slot == 8 && (pack == 3 || pack == 4))
 				{
-					GameObject horse = Obj("Seahorse", parent);
+					GameObject horse = Flat(Obj("Seahorse", parent, pack == 3 ? 9.5f : -1, -28, -1.5f));
 					Sprite(horse, "SwimLeft", "SwimRight");
 					horse.AddComponent<SeahorseControl>().packNum = pack;
 				}
@@ -479,6 +481,7 @@ public static class Scene
 			case 3:
 			case 4:
 				GameObject sword = Box(Obj("Sword", parent, 0, -9), 4, 1, true);
+				if (slot == 3) Turned(sword);
 				sword.AddComponent<SwordControl>().isRotation = slot == 4;
 				if (slot == 4)
 				{
@@ -489,7 +492,7 @@ public static class Scene
 				}
 				break;
 			case 5:
-				Box(Obj("MovingRock", parent, 0, -8, 0, "BKind0", 11), 2, 1).AddComponent<BlockMoveControl>();
+				Box(Turned(Obj("MovingRock", parent, 0, -8, 0, "BKind0", 11)), 2, 1).AddComponent<BlockMoveControl>();
 				Box(Obj("LookBigger", parent, -6, -18), 4, 4, true).AddComponent<LookBiggerControl>();
 				break;
 			case 6:

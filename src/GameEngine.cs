@@ -235,9 +235,6 @@ public class GameEngine : MonoBehaviour
 	{
 		TapJoy = new AndroidJavaClass("com.solremex.cn.TapJoyPluginActivity");
 		
-		GameCenterManager.playerAuthenticated += PlayerAuthenticated;
-		GameCenterBinding.authenticateLocalPlayer();
-		
 		// isKeepPlay comes from the data loaded in Awake. 0 means start over at level 1. Anything
 		// else resumes the saved level, score and lives of the current mode.
 		if(GameInfo.isKeepPlay == 0)		/// 새로 하는 게임이면 게임 처음부터
@@ -294,10 +291,9 @@ public class GameEngine : MonoBehaviour
 		GameInfo.initLife = initLife;
 		
 	
-		// Rebuilds the five pack totals from the saved package string. The format written in
+		// Rebuilds the five pack totals of both modes from the saved package strings. The format written in
 		// NextLevel is "score_star/" five times, e.g. "1200_3/0_0/0_0/0_0/0_0/". A stored value
 		// with fewer than five '/' parts or a part without '_' will throw here.
-		if(GameInfo.gameMode == 0)
 		{
 			// 게임센터 좋아요.
 			string[] _pack = PlayerPrefsX.GetStringArray("PackageData",'|');		// 게임센터 업데이트
@@ -322,7 +318,6 @@ public class GameEngine : MonoBehaviour
 				GameInfo.starPack5 = int.Parse(_split5[1]);
 			}
 		}
-		else
 		{
 			// 게임센터 좋아요.
 			string[] _pack = PlayerPrefsX.GetStringArray("FreePackageData",'|');		// 게임센터 업데이트
@@ -348,6 +343,8 @@ public class GameEngine : MonoBehaviour
 			}
 		}
 		
+		GameCenterManager.playerAuthenticated += PlayerAuthenticated;
+		GameCenterBinding.authenticateLocalPlayer();
 	}
 	
 	/// <summary>

@@ -144,4 +144,27 @@ public class MendTests
 			g.Do("tap 0.25 0.2", "wait 0.2");
 		}
 	}
+
+	[Fact]
+	public void ALaunchInTheOtherMode_KeepsBothModesPackTotalsAndSignInReportsThem()
+	{
+		string prefs, pack1;
+		using (Game g = new Game())
+		{
+			g.Level1().Launch();
+			for (int i = 0; i < 9; i++) g.Next().Launch();
+			pack1 = PlayerPrefs.GetString("PackageData").Split('/')[0];
+			g.Do("key Escape", "tap 0.15 0.05", "wait 0.5", "tap B_Play", "wait 1", "tap FreeMode", "wait 1");
+			PlayerPrefs.DeleteKey("update");
+			prefs = g.Prefs;
+		}
+		using (Game g = new Game(prefs))
+		{
+			Assert.Contains("GameCenter: reportAchievement GoldPack1 100", g.Menu().Log());
+			g.Do("tap B_Play", "wait 1", "tap ClassicMode", "wait 1", "key Escape", "wait 1", "tap B_Continue", "wait 1", "tap 0.7 0.03").Launch().Clear().Do("wait 6");
+			string[] packs = PlayerPrefs.GetString("PackageData").Split('/');
+			Assert.Equal(pack1, packs[0]);
+			Assert.Contains("GameCenter: reportScore " + (int.Parse(pack1.Split('_')[0]) + int.Parse(packs[1].Split('_')[0])) + " HDTotalScore", g.Log());
+		}
+	}
 }

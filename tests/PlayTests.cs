@@ -154,11 +154,21 @@ public class PlayTests
 			links = Links();
 			g.Do("hit Sword Conn_5", "wait 0.1");
 			Assert.Equal(links - 7, Links());
+			for (int i = 0; i < 30; i++)
+			{
+				g.Do("wait 1");
+				Assert.InRange(At("Sword").x, -8.85f, 8.85f);
+			}
 			g.Next().Launch();
 			int life = GameInfo.life;
 			g.Do("hit Windmill Conn_2", "wait 0.3", "hit Sword Conn_2", "wait 1.1", "hit Windmill Conn_2", "wait 1.5");
 			Assert.Equal(life - 1, GameInfo.life);
 			Assert.True(Game.Live("TapToPlay(Clone)"));
+			for (int n = 5; n < 27; n++) g.Launch().Next();
+			Assert.True(At("Seahorse").z < -26);
+			g.Do("wait 3");
+			Assert.InRange(At("Seahorse").z, -23, 4.5f);
+			Assert.InRange(At("Seahorse").x, 6, 10);
 		}
 	}
 
