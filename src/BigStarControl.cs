@@ -19,10 +19,11 @@ public class BigStarControl : MonoBehaviour {
 	
 	IEnumerator ChangeScale () {
 		yield return new WaitForSeconds(0.2f);
- 		// All four steps run within a single frame, so only the last one shows: i = 10 insets each
- 		// edge by 10, making the width 20 smaller.
+ 		// Four steps, one a frame: the last, i = 10, insets each edge by 10, making the width 20
+ 		// smaller.
  		for (int i = 1; i <= 10; i += 3) {
  			guiTexture.pixelInset = new Rect(_x + i, _y + i, _width - (i*2), _height - (i*2));
+ 			yield return true;
  		}
 		yield return true;
 		Destroy(gameObject);

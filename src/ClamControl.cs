@@ -16,6 +16,7 @@ public class ClamControl : MonoBehaviour
 
 	private Transform myTransform;
 	private bool eatBall;
+	private bool closed;
 	private float elapsedTime;
 
 	private AudioControl _audio;
@@ -53,8 +54,13 @@ public class ClamControl : MonoBehaviour
 
 		if(GameInfo.gameState == GameInfo.GameStates.finish)
 		{
-			ps.StopAnim();
-			ps.PlayAnim("close");
+			// Started once; restarting it every frame would hold its first frame.
+			if(!closed)
+			{
+				closed = true;
+				ps.StopAnim();
+				ps.PlayAnim("close");
+			}
 		}else{
 			if(!eatBall)
 			{

@@ -75,12 +75,13 @@ public class CompleteControl : MonoBehaviour {
 		if( act != null && GameInfo.checkButton && !GameInfo.clickGameCenter ) {
 			switch( act ){
 				case "nextlevel":
-					if(clickContinue){
+					if(clickContinue && popPos != null){
 						_audio.PlayEffect(18);
 						instantiatedPop = Instantiate(pop) as GameObject;
 						instantiatedPop.transform.position = popPos.position;
 						instantiatedPop.GetComponent<PackedSprite>().PlayAnim("Pop");
-						// The placeholder is removed so the button cannot be pressed again.
+						// The placeholder is removed so the button cannot be pressed again; the check
+						// above reads it.
 						Destroy( popPos.gameObject );
 						StartCoroutine( DestroyTiming() );
 					}

@@ -86,7 +86,6 @@ public class MainMenuHandler : MonoBehaviour {
 				}else if(myhit.collider.name == "B_Play"){
 					TouchedButton("newgame");
 				}else if(myhit.collider.name == "B_More"){
-					GameInfo.forMainBtn = false;
 					TouchedButton("moregames");
 				}else if(myhit.collider.name == "B_Help"){
 					TouchedButton("record");
@@ -111,6 +110,7 @@ public class MainMenuHandler : MonoBehaviour {
 				break;
 				
 				case "moregames":
+					GameInfo.forMainBtn = false;
 					_title.active = false;
 					StartCoroutine( PopTiming(4) );
 				break;

@@ -78,6 +78,7 @@ public class MenuHandler : MonoBehaviour {
 				break;
 				
 				case "backMain":
+					if(popPosMain == null) break;
 					_audio.PlayEffect(18);
 					instantiatedPop = Instantiate(pop) as GameObject;
 					instantiatedPop.transform.position = popPosMain.position;
@@ -96,6 +97,7 @@ public class MenuHandler : MonoBehaviour {
 				break;
 				
 				case "tryagain":
+					if(popPosRetry == null) break;
 					_audio.PlayEffect(18);
 					instantiatedPop = Instantiate(pop) as GameObject;
 					instantiatedPop.transform.position = popPosRetry.position;

@@ -357,7 +357,7 @@ public class RopeMenuControl : MonoBehaviour {
 					else 
 						_dis += 0.5f;
 					
-					obj[po].transform.position = new Vector3(obj[0].transform.position.x, 0, _dis);
+					obj[po].transform.position = new Vector3(obj[0].transform.position.x, 0, obj[0].transform.position.z - _dis);
 					pos[po] = obj[po].transform.position;
 					savePos[po] = pos[po];
 				}

@@ -39,8 +39,8 @@ public class SeahorseControl : MonoBehaviour
 			secondPosition = new Vector3(6f, -1.5f, -28f);
 		}else if(packNum == 4)
 		{
-			firstPosition = new Vector3(-6.5f, -1.5f, -28f);
-			secondPosition = new Vector3(-1f, -1.5f, -28f);
+			firstPosition = new Vector3(-1f, -1.5f, -28f);
+			secondPosition = new Vector3(-5.5f, -1.5f, -28f);
 		}
 
 		

@@ -334,7 +334,7 @@ public class SwipeControl : MonoBehaviour {
 						}
 							
 						//Smoothvalues
-						for (int i = 1; i < prevSmoothValue.Length; i++) {
+						for (int i = prevSmoothValue.Length - 1; i > 0; i--) {
 							prevSmoothValue[i] = prevSmoothValue[i-1];
 						}
 	
@@ -342,6 +342,8 @@ public class SwipeControl : MonoBehaviour {
 					}
 				}
 				
+				// Where touches also come as mouse events, the mouse path above has handled them.
+				if (!touched)
 				foreach(Touch touch in Input.touches) {
 	                pos = new Vector3(touch.position.x, Screen.height - touch.position.y, 0);
 	                tPos = matrix.inverse.MultiplyPoint3x4(pos);
@@ -381,7 +383,7 @@ public class SwipeControl : MonoBehaviour {
 	                    }
 	                    
 	                    //Smoothvalues
-	                    for (int i = 1; i < prevSmoothValue.Length; i++) {
+	                    for (int i = prevSmoothValue.Length - 1; i > 0; i--) {
 	                        prevSmoothValue[i] = prevSmoothValue[i-1];
 	                    }
 	

@@ -6,6 +6,7 @@ using Xunit;
 public class MendTests
 {
 	static int Open() { return GameObject.FindGameObjectsWithTag("selectLevel").Count(o => o.name.StartsWith("Open")); }
+	static int Shown(Game g, string name) { g.Log(); return g.Do("show").Log().Split('\n').Count(l => l.StartsWith(name + " ")); }
 
 	[Fact]
 	public void PackPicker_TheSwipedPackOpensAndALockedOneStaysClosed()
@@ -54,6 +55,23 @@ public class MendTests
 			Assert.False(Game.Live("GameMode(Clone)"));
 			g.Do("tap B_Play", "wait 1");
 			Assert.True(Game.Live("GameMode(Clone)"));
+		}
+		using (Game g = new Game())
+		{
+			g.Do("wait 3.3", "tap B_More", "wait 1", "key Escape");
+			Assert.True(g.P.Quit);
+		}
+	}
+
+	[Fact]
+	public void ScreenButtons_ASecondTapDuringThePopActsOnce()
+	{
+		using (Game g = new Game())
+		{
+			g.Level1().Launch().Clear().Do("wait 6", "tap 0.7 0.3", "tap 0.7 0.3", "wait 1");
+			Assert.Equal(1, Shown(g, "Level2(Clone)"));
+			g.Do("tap 0.7 0.03").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1", "tap 0.25 0.3", "tap 0.25 0.3", "wait 1");
+			Assert.Equal(1, Shown(g, "MainMenu(Clone)"));
 		}
 	}
 

@@ -169,6 +169,22 @@ public class PlayTests
 			g.Do("wait 3");
 			Assert.InRange(At("Seahorse").z, -23, 4.5f);
 			Assert.InRange(At("Seahorse").x, 6, 10);
+			// In pack 4, each run after the first starts at the band's end that it swims away from.
+			for (int n = 27; n < 36; n++) g.Launch().Next();
+			bool sunk = false;
+			float first = 1;
+			for (int i = 0; i < 90; i++)
+			{
+				g.Do("wait 0.5");
+				Vector3 horse = At("Seahorse");
+				if (horse.z < -27.9f) sunk = true;
+				else if (sunk && horse.z > -24)
+				{
+					Assert.InRange(horse.x, -5.6f, 0.1f);
+					if (first == 1) first = horse.x;
+				}
+			}
+			Assert.True(first < -5);
 		}
 	}
 
