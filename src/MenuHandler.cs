@@ -66,8 +66,8 @@ public class MenuHandler : MonoBehaviour {
 	}
 	
 	void TouchedButton(string act){
-		// Continue and new game only play the click sound here.
-		if( act != null && GameInfo.checkButton ) {
+		// Continue and new game only play the click sound here. No button answers while a pop plays.
+		if( act != null && GameInfo.checkButton && instantiatedPop == null ) {
 			switch( act ){
 				case "continue":
 					_audio.MenuClick();
@@ -78,12 +78,10 @@ public class MenuHandler : MonoBehaviour {
 				break;
 				
 				case "backMain":
-					if(popPosMain == null) break;
 					_audio.PlayEffect(18);
 					instantiatedPop = Instantiate(pop) as GameObject;
 					instantiatedPop.transform.position = popPosMain.position;
 					instantiatedPop.GetComponent<PackedSprite>().PlayAnim("Pop");
-					// Removing the placeholder stops the same button firing twice.
 					Destroy( popPosMain.gameObject );
 					StartCoroutine( DestroyTiming(0) );
 				break;
@@ -97,7 +95,6 @@ public class MenuHandler : MonoBehaviour {
 				break;
 				
 				case "tryagain":
-					if(popPosRetry == null) break;
 					_audio.PlayEffect(18);
 					instantiatedPop = Instantiate(pop) as GameObject;
 					instantiatedPop.transform.position = popPosRetry.position;

@@ -70,8 +70,9 @@ public class MendTests
 		{
 			g.Level1().Launch().Clear().Do("wait 6", "tap 0.7 0.3", "tap 0.7 0.3", "wait 1");
 			Assert.Equal(1, Shown(g, "Level2(Clone)"));
-			g.Do("tap 0.7 0.03").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1", "tap 0.25 0.3", "tap 0.25 0.3", "wait 1");
+			g.Do("tap 0.7 0.03").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1").Launch().Do("hit Ball(Clone) WallBottom", "wait 0.1", "tap 0.25 0.3", "tap 0.25 0.3", "tap 0.75 0.3", "wait 1");
 			Assert.Equal(1, Shown(g, "MainMenu(Clone)"));
+			Assert.False(Game.Live("Level2(Clone)"));
 		}
 	}
 
