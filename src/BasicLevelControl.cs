@@ -9,7 +9,7 @@ public class BasicLevelControl : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		if(GameInfo.gameMode == 0) {
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN) {
 			for (int i = 0; i < walls.Length; i++) {
 				walls[i].active = true;
 			}

@@ -39,7 +39,7 @@ public class CompleteControl : MonoBehaviour {
 		
 		touchLength = touchData.Length;
 		gui.GetComponent<TextMesh>().renderer.material.color = new Color(1, 0.871f, 0, 1);
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			gui.GetComponent<TextMesh>().text = GameInfo.score.ToString();
 		else
 			gui.GetComponent<TextMesh>().text = GameInfo.scoreFree.ToString();

@@ -200,7 +200,7 @@ public class GameEngine : MonoBehaviour
 		// always overwrites it: 0 on a first run, otherwise the stored value.
 		if(gameMode)
 		{
-			GameInfo.gameMode = 0;
+			GameInfo.gameMode = GameInfo.MODE_MAIN;
 			
 		}
 		else
@@ -212,7 +212,7 @@ public class GameEngine : MonoBehaviour
 		
 		if(!PlayerPrefs.HasKey("gameMode"))			// 맨첨 실행이면 0
 		{
-			GameInfo.gameMode = 0;
+			GameInfo.gameMode = GameInfo.MODE_MAIN;
 		}
 		else
 		{
@@ -222,7 +222,7 @@ public class GameEngine : MonoBehaviour
 		
 		// Only the save slot of the mode chosen above is loaded. Switching mode later needs a
 		// fresh load of the other slot.
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			PlayerPrefsX.GetGameData();
 		else
 			PlayerPrefsX.GetFreeGameData();
@@ -239,7 +239,7 @@ public class GameEngine : MonoBehaviour
 		// else resumes the saved level, score and lives of the current mode.
 		if(GameInfo.isKeepPlay == 0)		/// 새로 하는 게임이면 게임 처음부터
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 				GameInfo.playLevel = 1;
 				GameInfo.lifeInfo = 3;
@@ -254,7 +254,7 @@ public class GameEngine : MonoBehaviour
 		}
 		else																/// 계속 하는 게임이면 마지막으로 저장된 게임데이터 불러오기
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				GameInfo.playLevel = GameInfo.levelInfo;
 				GameInfo.score = GameInfo.currentPoint;
@@ -634,7 +634,7 @@ public class GameEngine : MonoBehaviour
 		// current level is saved as the resume point, and maxLevel is raised if needed.
 		if(str == "new")
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				GameInfo.life = initLife;
 				GameInfo.score = 0;
@@ -666,7 +666,7 @@ public class GameEngine : MonoBehaviour
 		}
 		else if(str == "tryagain")
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				GameInfo.life = initLife;
 				GameInfo.score = 0;
@@ -697,7 +697,7 @@ public class GameEngine : MonoBehaviour
 		{
 			// "continue" jumps to the highest unlocked level. The score resets, so a score carried
 			// from an earlier run is dropped.
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				GameInfo.life = initLife;
 				GameInfo.score = 0;
@@ -723,7 +723,7 @@ public class GameEngine : MonoBehaviour
 			// Resume path. The values set just before GetGameData are overwritten by the loaded
 			// save. Score then comes from the saved currentPoint, but it is set to 0 again further
 			// down, after the pack is chosen.
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				GameInfo.score = 0;
 				GameInfo.life = initLife;
@@ -758,7 +758,7 @@ public class GameEngine : MonoBehaviour
 		}
 		
 		
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 		{
 			// 팩 재설정
 			if(GameInfo.playLevel <= 9)
@@ -840,7 +840,7 @@ public class GameEngine : MonoBehaviour
 		
 		score.renderer.material.color = new Color(1,0.871f,0f,1);
 		
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 		{
 			score.text = GameInfo.score.ToString();
 			// A level of 0 is moved up to 1 so that block[playLevel-1] does not go below 0. A
@@ -877,7 +877,7 @@ public class GameEngine : MonoBehaviour
 		
 		rc = instantiatedRope.transform.GetChild(0).gameObject.GetComponent<RopeControl>();
 		
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 		{
 			if(GameInfo.playLevel <= 9)
 			{
@@ -937,7 +937,7 @@ public class GameEngine : MonoBehaviour
 	
 	IEnumerator ScoreStep(int _score)
 	{
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 		{
 			GameInfo.score = GameInfo.score + _score;
 		}
@@ -950,7 +950,7 @@ public class GameEngine : MonoBehaviour
 		// The label can be gone when CleanGame destroyed the UI during that one frame.
 		if(score != null)
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				score.text = GameInfo.score.ToString();
 			else
 				score.text = GameInfo.scoreFree.ToString();
@@ -962,7 +962,7 @@ public class GameEngine : MonoBehaviour
 	/// </summary>
 	public void AddStarScore()
 	{
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			score.text = GameInfo.score.ToString();
 		else
 			score.text = GameInfo.scoreFree.ToString();
@@ -1047,7 +1047,7 @@ public class GameEngine : MonoBehaviour
 			}
 		
 			// Lives count down to 1 and not 0: with life 1, losing the ball ends the game.
-			if(GameInfo.gameMode == 0)		// 클레식 버전 실행이면
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)		// 클레식 버전 실행이면
 			{
 				if(GameInfo.life > 1)
 				{
@@ -1190,7 +1190,7 @@ public class GameEngine : MonoBehaviour
 				Destroy(obj);
 			}
 			
-			if(GameInfo.gameMode == 0)		// 클래식 버전 실행이면
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)		// 클래식 버전 실행이면
 			{
 				if(GameInfo.life > 1)		// 생명이 남아 있으면
 				{
@@ -1335,7 +1335,7 @@ public class GameEngine : MonoBehaviour
 			Destroy(obj);
 		}
 		
-		if(GameInfo.gameMode == 0)		// 클래식 버전 실행이면
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)		// 클래식 버전 실행이면
 		{
 			if(GameInfo.life > 1)		// 생명이 남아 있으면
 			{
@@ -1412,7 +1412,7 @@ public class GameEngine : MonoBehaviour
 		GameInfo.ballFaster = false;
 		GameInfo.ballSlower = false;
 		
-		if(GameInfo.gameMode == 0)		// 클레식 버전 실행이면
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)		// 클레식 버전 실행이면
 		{
 			// A life count of 0 is put back to initLife, so play never starts with no lives.
 			if(GameInfo.life == 0)		// 생명이 0이면
@@ -1466,7 +1466,7 @@ public class GameEngine : MonoBehaviour
 	/// </summary>
 	public void NextLevel()
 	{
-		if(GameInfo.gameMode == 0)		// 클래식 버전 실행이면
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)		// 클래식 버전 실행이면
 		{
 			GameInfo.levelNumber = GameInfo.playLevel;						// 레벨 저장
 			if(GameInfo.playLevel < block.Length)
@@ -1546,7 +1546,7 @@ public class GameEngine : MonoBehaviour
 		// the pack of the level just played.
 		if(GameInfo.packNum == 1)
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo1",'|');
 			}
@@ -1558,7 +1558,7 @@ public class GameEngine : MonoBehaviour
 			// level as its only entry, and the pack totals equal this level's score and stars.
 			if(_pack.Length == 0)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameInfo.packInfo1 = string.Empty;
 					GameInfo.packInfo1 = GameInfo.packInfo1 + GameInfo.levelNumber.ToString() + "/" + GameInfo.levelScore.ToString() + "/" + GameInfo.levelStar.ToString() + "/" + GameInfo.playedTime.ToString() + "|";
@@ -1577,7 +1577,7 @@ public class GameEngine : MonoBehaviour
 			}
 			else
 			{
-				if(GameInfo.gameMode == 0)		// 유밭버전이 아닌 경우 실행
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)		// 유밭버전이 아닌 경우 실행
 				{
 					// The loop stops at Length-1 because the stored string ends in '|', which
 					// leaves an empty last element after the split.
@@ -1684,7 +1684,7 @@ public class GameEngine : MonoBehaviour
 			}
 			// Saves the rebuilt pack string before reporting, so the local record holds even when
 			// the reports fail.
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				PlayerPrefsX.SetPackData1();
 			}
@@ -1698,7 +1698,7 @@ public class GameEngine : MonoBehaviour
 			// APPStore에서 별의 수보고 metalic color를 게임센터에 표시
 			if(GameInfo.gameCenter)
 			{
-				if(GameInfo.gameMode == 0)		// 유밭버전이 아닌 경우 실행
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)		// 유밭버전이 아닌 경우 실행
 				{
 					Debug.Log("classic: " + GameInfo.scorePack1 + ", " + GameInfo.starPack1);
 					GameCenterBinding.reportScore(GameInfo.scorePack1,"HDPackScore1");
@@ -1777,7 +1777,7 @@ public class GameEngine : MonoBehaviour
 		}
 		else if(GameInfo.packNum == 2)
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo2",'|');
 			}
@@ -1787,7 +1787,7 @@ public class GameEngine : MonoBehaviour
 			}
 			if(_pack.Length == 0)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameInfo.packInfo2 = string.Empty;
 					GameInfo.packInfo2 = GameInfo.packInfo2 + GameInfo.levelNumber.ToString() + "/" + GameInfo.levelScore.ToString() + "/" + GameInfo.levelStar.ToString() + "/" + GameInfo.playedTime.ToString() + "|";
@@ -1806,7 +1806,7 @@ public class GameEngine : MonoBehaviour
 			}
 			else
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					for(int i=0; i<_pack.Length-1; i++)
 					{
@@ -1901,7 +1901,7 @@ public class GameEngine : MonoBehaviour
 					}
 				}
 			}
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				PlayerPrefsX.SetPackData2();
 			}
@@ -1915,7 +1915,7 @@ public class GameEngine : MonoBehaviour
 			// APPStore에서 별의 수보고 metalic color를 게임센터에 표시
 			if(GameInfo.gameCenter)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameCenterBinding.reportScore(GameInfo.scorePack2,"HDPackScore2");
 					float percentComplete = 0;
@@ -1990,7 +1990,7 @@ public class GameEngine : MonoBehaviour
 		}
 		else if(GameInfo.packNum == 3)
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo3",'|');
 			}
@@ -2000,7 +2000,7 @@ public class GameEngine : MonoBehaviour
 			}
 			if(_pack.Length == 0)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameInfo.packInfo3 = string.Empty;
 					GameInfo.packInfo3 = GameInfo.packInfo3 + GameInfo.levelNumber.ToString() + "/" + GameInfo.levelScore.ToString() + "/" + GameInfo.levelStar.ToString() + "/" + GameInfo.playedTime.ToString() + "|";
@@ -2019,7 +2019,7 @@ public class GameEngine : MonoBehaviour
 			}
 			else
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					for(int i=0; i<_pack.Length-1; i++)
 					{
@@ -2114,7 +2114,7 @@ public class GameEngine : MonoBehaviour
 					}
 				}
 			}
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				PlayerPrefsX.SetPackData3();
 			}
@@ -2128,7 +2128,7 @@ public class GameEngine : MonoBehaviour
 			// APPStore에서 별의 수보고 metalic color를 게임센터에 표시
 			if(GameInfo.gameCenter)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameCenterBinding.reportScore(GameInfo.scorePack3,"HDPackScore3");
 					float percentComplete = 0;
@@ -2202,7 +2202,7 @@ public class GameEngine : MonoBehaviour
 		}
 		else if(GameInfo.packNum == 4)
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo4",'|');
 			}
@@ -2212,7 +2212,7 @@ public class GameEngine : MonoBehaviour
 			}
 			if(_pack.Length == 0)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameInfo.packInfo4 = string.Empty;
 					GameInfo.packInfo4 = GameInfo.packInfo4 + GameInfo.levelNumber.ToString() + "/" + GameInfo.levelScore.ToString() + "/" + GameInfo.levelStar.ToString() + "/" + GameInfo.playedTime.ToString() + "|";
@@ -2231,7 +2231,7 @@ public class GameEngine : MonoBehaviour
 			}
 			else
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					for(int i=0; i<_pack.Length-1; i++)
 					{
@@ -2330,7 +2330,7 @@ public class GameEngine : MonoBehaviour
 					}
 				}
 			}
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				PlayerPrefsX.SetPackData4();
 			}
@@ -2344,7 +2344,7 @@ public class GameEngine : MonoBehaviour
 			// APPStore에서 별의 수보고 metalic color를 게임센터에 표시
 			if(GameInfo.gameCenter)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameCenterBinding.reportScore(GameInfo.scorePack4,"HDPackScore4");
 					float percentComplete = 0;
@@ -2418,7 +2418,7 @@ public class GameEngine : MonoBehaviour
 		}
 		else if(GameInfo.packNum == 5)
 		{
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo5",'|');
 			}
@@ -2428,7 +2428,7 @@ public class GameEngine : MonoBehaviour
 			}
 			if(_pack.Length == 0)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameInfo.packInfo5 = string.Empty;
 					GameInfo.packInfo5 = GameInfo.packInfo5 + GameInfo.levelNumber.ToString() + "/" + GameInfo.levelScore.ToString() + "/" + GameInfo.levelStar.ToString() + "/" + GameInfo.playedTime.ToString() + "|";
@@ -2447,7 +2447,7 @@ public class GameEngine : MonoBehaviour
 			}
 			else
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					for(int i=0; i<_pack.Length-1; i++)
 					{
@@ -2542,7 +2542,7 @@ public class GameEngine : MonoBehaviour
 					}
 				}
 			}
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				PlayerPrefsX.SetPackData5();
 			}
@@ -2556,7 +2556,7 @@ public class GameEngine : MonoBehaviour
 			// APPStore에서 별의 수보고 metalic color를 게임센터에 표시
 			if(GameInfo.gameCenter)
 			{
-				if(GameInfo.gameMode == 0)
+				if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				{
 					GameCenterBinding.reportScore(GameInfo.scorePack5,"HDPackScore5");
 					float percentComplete = 0;
@@ -2632,7 +2632,7 @@ public class GameEngine : MonoBehaviour
 		
 		// Total score is the sum of the five pack scores. The package string holds "score_star/"
 		// for each pack, which Start reads back.
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 		{
 			GameInfo.bestPoint = GameInfo.scorePack1 + GameInfo.scorePack2 + GameInfo.scorePack3 + GameInfo.scorePack4 + GameInfo.scorePack5;
 			PlayerPrefsX.SetGameData();
@@ -2651,7 +2651,7 @@ public class GameEngine : MonoBehaviour
 		// APPStore에서 별의 수보고 metalic color를 게임센터에 표시
 		if(GameInfo.gameCenter)
 		{
-			if(GameInfo.gameMode == 0)		
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)		
 			{
 				GameCenterBinding.reportScore(GameInfo.bestPoint,"HDTotalScore");
 			}
@@ -2818,7 +2818,7 @@ public class GameEngine : MonoBehaviour
 			break;
 		// Life has no upper limit here.
 		case "Life":
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 				GameInfo.life++;
 			else
 				GameInfo.lifeFree++;
@@ -2908,7 +2908,7 @@ public class GameEngine : MonoBehaviour
 	/// </summary>
 	public void MinusLife()
 	{
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			GameInfo.life--;
 		else
 			GameInfo.lifeFree--;

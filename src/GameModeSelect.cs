@@ -44,17 +44,17 @@ public class GameModeSelect : MonoBehaviour {
 			case "classic":
 				// Stores the mode in both GameInfo and PlayerPrefs so it lasts across launches.
 				// BasicLevelControl reads the GameInfo value.
-				GameInfo.gameMode = 0;
-				PlayerPrefs.SetInt("gameMode", 0);
+				GameInfo.gameMode = GameInfo.MODE_MAIN;
+				PlayerPrefs.SetInt("gameMode", GameInfo.MODE_MAIN);
 				_audio.MenuClick();
-				mc.ChangeMenu(2);
+				mc.ChangeMenu(GameInfo.SELECT_PACK);
 				Destroy(gameObject);
 				break;
 			case "free":
 				GameInfo.gameMode = 1;
 				PlayerPrefs.SetInt("gameMode", 1);
 				_audio.MenuClick();
-				mc.ChangeMenu(2);
+				mc.ChangeMenu(GameInfo.SELECT_PACK);
 				Destroy(gameObject);
 				break;
 			case "back":

@@ -10,13 +10,13 @@ public class GameOverControl : MonoBehaviour {
 	/// </summary>
 	void Start () 
 	{
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			level.GetComponent<GUIText>().text = GameInfo.playLevel.ToString();
 		else
 			level.GetComponent<GUIText>().text = GameInfo.playLevelFree.ToString();
 		level.GetComponent<GUIText>().material.color = new Color(1.0f, 0.871f, 0.0f, 1.0f);
 
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			score.GetComponent<GUIText>().text = GameInfo.currentPoint.ToString();
 		else
 			score.GetComponent<GUIText>().text = GameInfo.currentPointFree.ToString();

@@ -128,7 +128,7 @@ public class GameUIController : MonoBehaviour {
 	{
 		int LL = 0;
 		
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 		{
 			LL = GameInfo.life;
 		}

@@ -119,7 +119,7 @@ public class ItemControl : MonoBehaviour {
 		// Draws 1 to 9; a life draw with two or more lives is redrawn from 1 to 8, so extra lives
 		// only come when below two.
 		int rnd = Random.Range(1,10);
-		if(rnd == 9 && (GameInfo.gameMode == 0 ? GameInfo.life : GameInfo.lifeFree) >= 2)
+		if(rnd == 9 && (GameInfo.gameMode == GameInfo.MODE_MAIN ? GameInfo.life : GameInfo.lifeFree) >= 2)
 		{
 			rnd = Random.Range(1,9);
 		}

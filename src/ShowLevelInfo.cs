@@ -395,7 +395,7 @@ public class ShowLevelInfo : MonoBehaviour
 	{
 		// The chosen level is written to the field for the current mode, 0 for normal and anything
 		// else for free, so the two modes track separate levels.
-		if(GameInfo.gameMode == 0)
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 		{
 			GameInfo.playLevel = wantToPlayLevel;
 		}
@@ -434,7 +434,7 @@ public class ShowLevelInfo : MonoBehaviour
 		if(GameInfo.packNum == 1)
 		{
 	
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo1",'|');
 			}
@@ -447,7 +447,7 @@ public class ShowLevelInfo : MonoBehaviour
 		else if(GameInfo.packNum == 2)
 		{
 					
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo2",'|');
 			}
@@ -460,7 +460,7 @@ public class ShowLevelInfo : MonoBehaviour
 		else if(GameInfo.packNum == 3)
 		{
 			
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo3",'|');
 			}
@@ -473,7 +473,7 @@ public class ShowLevelInfo : MonoBehaviour
 		else if(GameInfo.packNum == 4)
 		{
 			
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo4",'|');
 			}
@@ -486,7 +486,7 @@ public class ShowLevelInfo : MonoBehaviour
 		else if(GameInfo.packNum == 5)
 		{
 			
-			if(GameInfo.gameMode == 0)
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN)
 			{
 				_pack = PlayerPrefsX.GetStringArray("PackInfo5",'|');
 			}

@@ -43,7 +43,7 @@ public class StarControl : MonoBehaviour {
 		// gameMode 0 uses life and score, and any other value uses the Free counterparts, here and
 		// in every branch of GiveStar. The label format is "lives = lives × 1000", so 3 lives
 		// shows "3 = 3000". The conversion steps rewrite it in the same format as lives drop.
-		if(GameInfo.gameMode == 0){
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN){
 			leftLife.GetComponent<TextMesh>().text = GameInfo.life.ToString() + " = " + (GameInfo.life * 1000).ToString();
 		}else{
 			leftLife.GetComponent<TextMesh>().text = GameInfo.lifeFree.ToString() + " = " + (GameInfo.lifeFree * 1000).ToString();
@@ -82,7 +82,7 @@ public class StarControl : MonoBehaviour {
 			Bobj.transform.parent = transform.parent;
 			Bobj.transform.localPosition = new Vector3(-4.023f, 4.6f, -9.325f);
 			
-			if(GameInfo.gameMode == 0){
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN){
 				// The bonus is added to the stored score before the count-up, because the loop
 				// bounds below are computed from the already-raised score. One star is worth 500,
 				// so 1200 becomes 1700 and the loop writes 1200, 1210 … 1700.
@@ -379,7 +379,7 @@ public class StarControl : MonoBehaviour {
 			Bobj.transform.parent = transform.parent;
 			Bobj.transform.localPosition = new Vector3(-4.023f, 4.6f, -9.325f);
 			
-			if(GameInfo.gameMode == 0){
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN){
 				// Two stars are worth 1000, shown as 500 per star. The whole amount is stored at
 				// once, and this loop stops at score - 500 so the second star's count-up starts
 				// where this one ends.
@@ -675,7 +675,7 @@ public class StarControl : MonoBehaviour {
 			Bobj.transform.parent = transform.parent;
 			Bobj.transform.localPosition = new Vector3(-4.023f, 4.6f, -9.325f);
 			
-			if(GameInfo.gameMode == 0){
+			if(GameInfo.gameMode == GameInfo.MODE_MAIN){
 				// Three stars are worth 2000 in total, split 500, 1000 and 500 across the three
 				// count-ups below. From a score of 0 the label runs 0 to 500 with the first star,
 				// 500 to 1500 with the second and 1500 to 2000 with the third.
@@ -1019,7 +1019,7 @@ public class StarControl : MonoBehaviour {
 		Debug.Log("ShowContinue");
 		_continue.SetActiveRecursively(true);
 		
-		if(GameInfo.gameMode == 0){
+		if(GameInfo.gameMode == GameInfo.MODE_MAIN){
 			// Only the counter that matches gameMode changes; the other mode's level is left as it
 			// is.
 			GameInfo.playLevel++;

@@ -68,7 +68,7 @@ public class SwipeControl : MonoBehaviour {
 	/// </summary>
 	IEnumerator Start () {
 		//LEVEL
-        if (GameInfo.gameMode == 0)
+        if (GameInfo.gameMode == GameInfo.MODE_MAIN)
          PlayerPrefsX.GetGameData();
         else
          PlayerPrefsX.GetFreeGameData();
@@ -87,7 +87,7 @@ public class SwipeControl : MonoBehaviour {
         // Each pack after the first opens after nine more levels. For example, maxLevel 20 is over
         // 18 but not over 27, so pack 4 starts on slot 2. Mode 0 uses maxLevel and other modes use
         // maxLevelFree.
-        if (GameInfo.gameMode == 0)
+        if (GameInfo.gameMode == GameInfo.MODE_MAIN)
         {
             if (GameInfo.packNum == 1)
             {
@@ -435,7 +435,7 @@ public class SwipeControl : MonoBehaviour {
                 }
                 else if (GameInfo.packNum == 2)
                 {
-                    if (GameInfo.gameMode == 0)
+                    if (GameInfo.gameMode == GameInfo.MODE_MAIN)
                     {
                         if (GameInfo.maxLevel > 9)
                         {
@@ -454,7 +454,7 @@ public class SwipeControl : MonoBehaviour {
                 }
                 else if (GameInfo.packNum == 3)
                 {
-                    if (GameInfo.gameMode == 0)
+                    if (GameInfo.gameMode == GameInfo.MODE_MAIN)
                     {
                         if (GameInfo.maxLevel > 18)
                         {
@@ -473,7 +473,7 @@ public class SwipeControl : MonoBehaviour {
                 }
                 else if (GameInfo.packNum == 4)
                 {
-                    if (GameInfo.gameMode == 0)
+                    if (GameInfo.gameMode == GameInfo.MODE_MAIN)
                     {
                         if (GameInfo.maxLevel > 27)
                         {
@@ -492,7 +492,7 @@ public class SwipeControl : MonoBehaviour {
                 }
                 else if (GameInfo.packNum == 5)
                 {
-                    if (GameInfo.gameMode == 0)
+                    if (GameInfo.gameMode == GameInfo.MODE_MAIN)
                     {
                         if (GameInfo.maxLevel > 36)
                         {

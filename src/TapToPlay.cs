@@ -24,7 +24,7 @@ public class TapToPlay : MonoBehaviour {
 		// Resets time scale in case a paused or slowed game left it changed.
 		Time.timeScale = 1.0f;
 		
-		if(GameInfo.gameMode==0)
+		if(GameInfo.gameMode==GameInfo.MODE_MAIN)
 		{
 			// Mode 0 shows playLevel and any other mode shows playLevelFree.
 			gt.text = "level "+GameInfo.playLevel.ToString();
