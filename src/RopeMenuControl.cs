@@ -96,8 +96,8 @@ public class RopeMenuControl : MonoBehaviour {
 			// -10, then +0.5 for the 300..500 band, giving -9.5.
 			switch(GameInfo.screenType) {
 			case 0:
-				tempX = Mathf.Round(((float)19 * tempPos_x / 480 - (float)9.5) * 10) / 10;
-				tempZ = Mathf.Round(((float)tempPos_y * 32 / 800 - (float)26) * 10) / 10;
+				tempX = Mathf.Round((19 * tempPos_x / 480 - 9.5f) * 10) / 10;
+				tempZ = Mathf.Round((tempPos_y * 32 / 800 - 26) * 10) / 10;
 				if(tempPos_y < 300)	
 					tempZ = tempZ;
 				else if(tempPos_y >= 300 &&tempPos_y < 500)	
@@ -106,8 +106,8 @@ public class RopeMenuControl : MonoBehaviour {
 					tempZ +=1;  
 				break;
 			case 1:
-				tempX = Mathf.Round(((float)21 * tempPos_x / 320 - (float)10.5) * 10) / 10;
-				tempZ = Mathf.Round(((float)tempPos_y * 32 / 480 - (float)26) * 10) / 10;
+				tempX = Mathf.Round((21 * tempPos_x / 320 - 10.5f) * 10) / 10;
+				tempZ = Mathf.Round((tempPos_y * 32 / 480 - 26) * 10) / 10;
 				if(tempPos_y < 300)	
 					tempZ = tempZ;
 				else if(tempPos_y >= 300 &&tempPos_y < 500)	
@@ -116,8 +116,8 @@ public class RopeMenuControl : MonoBehaviour {
 					tempZ +=1;
 				break;
 			case 2:
-				tempX = Mathf.Round(((float)18 * tempPos_x / 480 - (float)9) * 10) / 10;
-				tempZ = Mathf.Round(((float)tempPos_y * 32 / 854 - (float)26) * 10) / 10;
+				tempX = Mathf.Round((18 * tempPos_x / 480 - 9) * 10) / 10;
+				tempZ = Mathf.Round((tempPos_y * 32 / 854 - 26) * 10) / 10;
 				if(tempPos_y < 300)	
 					tempZ = tempZ;
 				else if(tempPos_y >= 300 && tempPos_y < 500)	
@@ -126,8 +126,8 @@ public class RopeMenuControl : MonoBehaviour {
 					tempZ += 1;  
 				break;
 			case 3:
-				tempX = Mathf.Round(((float)18 * tempPos_x / 600 - (float)9) * 10) / 10;
-				tempZ = Mathf.Round(((float)tempPos_y * 30 / 1024 - (float)25) * 10) / 10;
+				tempX = Mathf.Round((18 * tempPos_x / 600 - 9) * 10) / 10;
+				tempZ = Mathf.Round((tempPos_y * 30 / 1024 - 25) * 10) / 10;
 				if(tempPos_y < 300)	
 					tempZ = tempZ;
 				else if(tempPos_y >= 300 &&tempPos_y < 500)	
@@ -136,8 +136,8 @@ public class RopeMenuControl : MonoBehaviour {
 					tempZ +=1;  
 				break;
 			case 4:
-				tempX = Mathf.Round(((float)17 * tempPos_x / 720 - (float)8.5) * 10) / 10;
-				tempZ = Mathf.Round(((float)tempPos_y * 30 / 1280 - (float)25) * 10) / 10;
+				tempX = Mathf.Round((17 * tempPos_x / 720 - 8.5f) * 10) / 10;
+				tempZ = Mathf.Round((tempPos_y * 30 / 1280 - 25) * 10) / 10;
 				if(tempPos_y < 300)	
 					tempZ = tempZ;
 				else if(tempPos_y >= 300 &&tempPos_y < 500)	
@@ -146,8 +146,8 @@ public class RopeMenuControl : MonoBehaviour {
 					tempZ +=1;  
 				break;
 			case 5:
-				tempX = Mathf.Round(((float)19.2f * tempPos_x / 800 - (float)9.6) * 10) / 10;
-				tempZ = Mathf.Round(((float)tempPos_y * 30 / 1280 - (float)25) * 10) / 10;
+				tempX = Mathf.Round((19.2f * tempPos_x / 800 - 9.6f) * 10) / 10;
+				tempZ = Mathf.Round((tempPos_y * 30 / 1280 - 25) * 10) / 10;
 				if(tempPos_y < 300)	
 					tempZ = tempZ;
 				else if(tempPos_y >= 300 &&tempPos_y < 500)	
@@ -156,8 +156,8 @@ public class RopeMenuControl : MonoBehaviour {
 					tempZ +=1;  
 				break;
 			case 6:
-				tempX = Mathf.Round(((float)20 * tempPos_x / 800 - (float)10) * 10) / 10;
-				tempZ = Mathf.Round(((float)tempPos_y * 30 / 1232 - (float)25) * 10) / 10;
+				tempX = Mathf.Round((20 * tempPos_x / 800 - 10) * 10) / 10;
+				tempZ = Mathf.Round((tempPos_y * 30 / 1232 - 25) * 10) / 10;
 				if(tempPos_y < 300)	
 					tempZ = tempZ;
 				else if(tempPos_y >= 300 &&tempPos_y < 500)	
@@ -166,8 +166,8 @@ public class RopeMenuControl : MonoBehaviour {
 					tempZ +=1;  
 				break;
 			case 7:
-				tempX = Mathf.Round(((float)17 * tempPos_x / 720 - (float)8.5) * 10) / 10;
-				tempZ = Mathf.Round(((float)tempPos_y * 30 / 1232 - (float)25) * 10) / 10;
+				tempX = Mathf.Round((17 * tempPos_x / 720 - 8.5f) * 10) / 10;
+				tempZ = Mathf.Round((tempPos_y * 30 / 1232 - 25) * 10) / 10;
 				if(tempPos_y < 300)	
 					tempZ = tempZ;
 				else if(tempPos_y >= 300 &&tempPos_y < 500)	
@@ -196,7 +196,7 @@ public class RopeMenuControl : MonoBehaviour {
 				float _z = myTransform.position.z - previous.z;
 				int _count = 1;
 			
-				float _relatedDis = ((float)_index -1)  * 0.5f + 0.5f;
+				float _relatedDis = (_index - 1) * 0.5f + 0.5f;
 				
 				if(distance < _relatedDis) {
 					// Picks how many segments to lay straight behind the head, one per 0.5 units
