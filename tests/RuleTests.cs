@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test for each gap or slip mended in the scripts.</summary>
-public class MendTests
+/// <summary>The rules and branches that the menu and play jobs rest on.</summary>
+public class RuleTests
 {
 	static int Open() { return GameObject.FindGameObjectsWithTag("selectLevel").Count(o => o.name.StartsWith("Open")); }
 	static int Shown(Game g, string name) { g.Log(); return g.Do("show").Log().Split('\n').Count(l => l.StartsWith(name + " ")); }
