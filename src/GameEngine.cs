@@ -291,7 +291,7 @@ public class GameEngine : MonoBehaviour
 		GameInfo.initLife = initLife;
 		
 	
-		// Rebuilds the five pack totals of both modes from the saved package strings. The format written in
+		// Rebuilds both modes' five pack totals from the saved package strings. The format written in
 		// NextLevel is "score_star/" five times, e.g. "1200_3/0_0/0_0/0_0/0_0/". A stored value
 		// with fewer than five '/' parts or a part without '_' will throw here.
 		{
